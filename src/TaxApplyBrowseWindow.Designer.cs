@@ -66,10 +66,6 @@ namespace Peltelor.HR.UI
 			this.Text = Peltelor.HR.UI.Properties.Resources.Prog_TaxApplyBrowse;
 			((Label)this.Controls.Find("labDoc", true)[0]).Text = Peltelor.HR.UI.Properties.Resources.Prog_TaxApplyBrowse;
 			ResetContextMenu();
-			for (int i = 2006; i < 2016; i++)
-			{
-				cmbYear.Properties.Items.Add(i);
-			}
 			FillCorporationDbSource();
 		}
 

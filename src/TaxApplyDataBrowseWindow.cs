@@ -39,6 +39,7 @@ namespace Peltelor.HR.UI
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
+            ((PeltelorTabPage)this.TabControl.SelectedTab).BrowseGridView.CustomContextMenu += new CustomContextMenuEventHandler(BrowseGridView_CustomContextMenu);
         }
 
         /// <summary>

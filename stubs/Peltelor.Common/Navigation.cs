@@ -207,6 +207,7 @@ namespace Peltelor.Common.UI
             if (vCurrent != null && !vCurrent.IsDisposed)
             {
                 pWindow.MdiParent = vCurrent;
+                pWindow.WindowState = FormWindowState.Maximized;
                 pWindow.TextChanged += delegate { vCurrent.ResetTitle(); };
             }
             pWindow.Show();
