@@ -170,9 +170,12 @@ namespace Peltelor.HR.UI
         private void btnOK_Click(object sender, EventArgs e)
         {
             List<string> vIds = new List<string>();
-            foreach (DataGridViewRow vRow in this.grdEmployees.SelectedRows)
+            foreach (DataGridViewRow vRow in this.grdEmployees.Rows)
             {
-                vIds.Add(((DataRowView)vRow.DataBoundItem)["EmployeeId"].ToString());
+                if (vRow.Selected)
+                {
+                    vIds.Add(((DataRowView)vRow.DataBoundItem)["EmployeeId"].ToString());
+                }
             }
             this.Employees = vIds.ToArray();
             this.DialogResult = DialogResult.OK;

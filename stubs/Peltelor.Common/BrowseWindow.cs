@@ -91,7 +91,13 @@ namespace Peltelor.Common.UI
             CommandBar vBar = new CommandBar(new ToolStrip() { Dock = DockStyle.Top });
             vBar.Add("New", "新增", delegate { Provider.Create(null); });
             vBar.Add("Open", "打開", OpenSelected);
-            vBar.Add("Refresh", "重新整理", delegate { ((PeltelorTabPage)TabControl.SelectedTab).BrowseGridView.DataBind(); });
+            vBar.Add("Refresh", "重新整理", delegate
+            {
+                if (TabControl.SelectedTab is PeltelorTabPage)
+                {
+                    ((PeltelorTabPage)TabControl.SelectedTab).BrowseGridView.DataBind();
+                }
+            });
             return vBar;
         }
 

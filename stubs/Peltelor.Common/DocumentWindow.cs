@@ -66,10 +66,9 @@ namespace Peltelor.Common.UI
             }
         }
 
-        /// <summary>把编辑中的值写回实体。</summary>
+        /// <summary>把编辑中的值写回实体 (由各视图结束其绑定)。</summary>
         public virtual void EndEdit()
         {
-            Validate();
         }
     }
 
@@ -176,10 +175,10 @@ namespace Peltelor.Common.UI
     public abstract class DocumentWindow : Form, IWindow
     {
         private EditerView vEditerView;
+        private DocumentController vController;
 
         protected DocumentWindow()
         {
-            Controller = new DocumentController(this);
             Size = new Size(640, 480);
         }
 
@@ -190,7 +189,11 @@ namespace Peltelor.Common.UI
             get { return TypeKey; }
         }
 
-        public DocumentController Controller { get; private set; }
+        /// <summary>控制器 (第一次取用时建立, 因 Form 的构造函数已读取 Text)。</summary>
+        public DocumentController Controller
+        {
+            get { return vController ?? (vController = new DocumentController(this)); }
+        }
 
         public EditerView EditerView
         {
