@@ -60,450 +60,300 @@ namespace Peltelor.HR.UI.Properties {
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 戶籍地址.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_Address {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_Address", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 給付淨額.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_AfterTaxSum {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_AfterTaxSum", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 起始月.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_BeginMonth {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_BeginMonth", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 起始年.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_BeginYear {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_BeginYear", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 流水號.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_Code {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_Code", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 公司編號.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_CorpCode {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_CorpCode", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 國籍.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_CountryId {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_CountryId", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 員工編號.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_EmpCode {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_EmpCode", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 姓名.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_EmpName {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_EmpName", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 結束月.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_EndMonth {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_EndMonth", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 結束年.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_EndYear {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_EndYear", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 錯誤註記.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_ErrorRemark {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_ErrorRemark", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 統一編號.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_GeneralCode {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_GeneralCode", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 證號別.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_IDCardKind {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_IDCardKind", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 身分證字號.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_IDCardNo {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_IDCardNo", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 自動取數.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_IsAuto {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_IsAuto", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 地址.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_Location {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_Location", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 憑單類別.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_NoteType {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_NoteType", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 自提退休金.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_SelfPensionSum {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_SelfPensionSum", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 所得總額.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_TaxAbleSum {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_TaxAbleSum", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 稽徵機關.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_TaxOrgNo {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_TaxOrgNo", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 扣繳率.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_TaxRate {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_TaxRate", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 扣繳稅額.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_TaxSum {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_TaxSum", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 單位代號.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_UnitNo {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_UnitNo", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 憑單格式.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_VoucherFormat {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_VoucherFormat", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 所得年度.
-        /// </summary>
         internal static string Browse_QueryView_TaxApplyData_Year {
             get {
                 return ResourceManager.GetString("Browse_QueryView_TaxApplyData_Year", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 取消.
-        /// </summary>
         internal static string Button_Cancel {
             get {
                 return ResourceManager.GetString("Button_Cancel", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 確定.
-        /// </summary>
         internal static string Button_OK {
             get {
                 return ResourceManager.GetString("Button_OK", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 重新彙總個人所得稅申報資料.
-        /// </summary>
         internal static string CollectAdjustData_Caption {
             get {
                 return ResourceManager.GetString("CollectAdjustData_Caption", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 姓名.
-        /// </summary>
         internal static string Employee_CnName {
             get {
                 return ResourceManager.GetString("Employee_CnName", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 員工編號.
-        /// </summary>
         internal static string Employee_Code {
             get {
                 return ResourceManager.GetString("Employee_Code", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 部門.
-        /// </summary>
         internal static string Employee_DeptName {
             get {
                 return ResourceManager.GetString("Employee_DeptName", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to {0}不能為空!.
-        /// </summary>
         internal static string Error_Null {
             get {
                 return ResourceManager.GetString("Error_Null", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 沒有可匯出的資料!.
-        /// </summary>
         internal static string LabHealthApply_Err_NoRecord {
             get {
                 return ResourceManager.GetString("LabHealthApply_Err_NoRecord", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 新增員工.
-        /// </summary>
         internal static string Menu_AddEmp {
             get {
                 return ResourceManager.GetString("Menu_AddEmp", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 批量.
-        /// </summary>
         internal static string Menu_Batch {
             get {
                 return ResourceManager.GetString("Menu_Batch", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 批量新增.
-        /// </summary>
         internal static string Menu_BatchAdd {
             get {
                 return ResourceManager.GetString("Menu_BatchAdd", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 刪除.
-        /// </summary>
         internal static string Menu_DeleteText {
             get {
                 return ResourceManager.GetString("Menu_DeleteText", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 重新彙總.
-        /// </summary>
         internal static string MenuItem_SalaryJobTotal {
             get {
                 return ResourceManager.GetString("MenuItem_SalaryJobTotal", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 提示.
-        /// </summary>
         internal static string MsgBox_Caption {
             get {
                 return ResourceManager.GetString("MsgBox_Caption", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 產生申報檔.
-        /// </summary>
         internal static string PayOfferBrowseWindow_auto1 {
             get {
                 return ResourceManager.GetString("PayOfferBrowseWindow_auto1", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 選擇匯出個人所得稅申報資料.
-        /// </summary>
         internal static string Prog_ReadTaxApplyDataBrowse {
             get {
                 return ResourceManager.GetString("Prog_ReadTaxApplyDataBrowse", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 個人所得稅申報匯出.
-        /// </summary>
         internal static string Prog_TaxApplyBrowse {
             get {
                 return ResourceManager.GetString("Prog_TaxApplyBrowse", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 個人所得稅申報資料.
-        /// </summary>
         internal static string Prog_TaxApplyDataBrowse {
             get {
                 return ResourceManager.GetString("Prog_TaxApplyDataBrowse", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 選擇匯出個人所得稅申報資料.
-        /// </summary>
         internal static string ReadTaxApplyDataDisplayName {
             get {
                 return ResourceManager.GetString("ReadTaxApplyDataDisplayName", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 選擇員工.
-        /// </summary>
         internal static string SelectEmployee_Caption {
             get {
                 return ResourceManager.GetString("SelectEmployee_Caption", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 含離職員工.
-        /// </summary>
         internal static string SelectEmployee_IncludeDimission {
             get {
                 return ResourceManager.GetString("SelectEmployee_IncludeDimission", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 公司.
-        /// </summary>
         internal static string TaxApply_Corporation {
             get {
                 return ResourceManager.GetString("TaxApply_Corporation", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 產生日期不能為空!.
-        /// </summary>
         internal static string TaxApply_CreateDate {
             get {
                 return ResourceManager.GetString("TaxApply_CreateDate", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized resource of type System.Drawing.Bitmap.
-        /// </summary>
         internal static System.Drawing.Bitmap TaxApplyData_16 {
             get {
                 object obj = ResourceManager.GetObject("TaxApplyData_16", resourceCulture);
@@ -511,9 +361,6 @@ namespace Peltelor.HR.UI.Properties {
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized resource of type System.Drawing.Bitmap.
-        /// </summary>
         internal static System.Drawing.Bitmap TaxApplyData_32 {
             get {
                 object obj = ResourceManager.GetObject("TaxApplyData_32", resourceCulture);
@@ -521,45 +368,30 @@ namespace Peltelor.HR.UI.Properties {
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 起始流水號的末尾必須是數字，且數字的位數要比所選員工人數的位數多一位!.
-        /// </summary>
         internal static string TaxApplyData_AutoCodeNumError {
             get {
                 return ResourceManager.GetString("TaxApplyData_AutoCodeNumError", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 結束年月不能早於起始年月!.
-        /// </summary>
         internal static string TaxApplyData_EndDateLessThanBeginDate {
             get {
                 return ResourceManager.GetString("TaxApplyData_EndDateLessThanBeginDate", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 基本資料.
-        /// </summary>
         internal static string TaxApplyData_General {
             get {
                 return ResourceManager.GetString("TaxApplyData_General", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 員工{0}的身分證字號不符合規則!.
-        /// </summary>
         internal static string TaxApplyData_IDCardNoError {
             get {
                 return ResourceManager.GetString("TaxApplyData_IDCardNoError", resourceCulture);
             }
         }
         
-        /// <summary>
-        ///   Looks up a localized string similar to 個人所得稅申報資料.
-        /// </summary>
         internal static string TaxApplyDataDisplayName {
             get {
                 return ResourceManager.GetString("TaxApplyDataDisplayName", resourceCulture);

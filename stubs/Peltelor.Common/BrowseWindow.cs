@@ -42,7 +42,7 @@ namespace Peltelor.Common.UI
             if (IsSupport)
             {
                 string vFilter;
-                vFilterBox = new TextBox() { Dock = DockStyle.Fill };
+                vFilterBox = new TextBox() { Name = "txtFilter", Dock = DockStyle.Fill };
                 _spContainer.Panel1.Controls.Add(vFilterBox);
                 _spContainer.Panel1.Controls.Add(new Label() { Text = "篩選", Dock = DockStyle.Left, Width = 40, TextAlign = ContentAlignment.MiddleLeft });
                 _peltelorTabControl.Filter = vFilterBox.Text = vFilters.TryGetValue(FilterKey, out vFilter) ? vFilter : string.Empty;
