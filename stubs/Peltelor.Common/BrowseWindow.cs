@@ -158,10 +158,10 @@ namespace Peltelor.Common.UI
             {
                 IDocumentInfoProvider vInfo = Factory.GetService<IDocumentTypeService>().GetDefaultProvider<IDocumentInfoProvider>(TypeKey);
                 vPage = new PeltelorTabPage(TypeKey) { Name = CollectName, Text = vInfo == null ? CollectName : vInfo.DisplayName };
+                vPage.BrowseGridView.ApplyFilter(vFilter);
                 TabPages.Add(vPage);
             }
             vPage.BrowseGridView.DataBind();
-            vPage.BrowseGridView.ApplyFilter(vFilter);
         }
     }
 
@@ -185,6 +185,7 @@ namespace Peltelor.Common.UI
         private readonly string vTypeKey;
         private readonly GridView vView = new GridView();
         private DataTable vTable;
+        private string vFilter = string.Empty;
 
         public event CustomContextMenuEventHandler CustomContextMenu;
 
@@ -217,20 +218,20 @@ namespace Peltelor.Common.UI
         /// <summary>重新读取记录。</summary>
         public void DataBind()
         {
-            string vFilter = vTable == null ? string.Empty : vTable.DefaultView.RowFilter;
             vTable = ((IBusinessService)Provider.GetBusinessService(null)).GetList();
             vView.Columns.Clear();
             foreach (DataColumn vColumn in vTable.Columns)
             {
                 vView.Columns.Add(new GridColumn() { FieldName = vColumn.ColumnName, Caption = vColumn.Caption, Visible = Array.IndexOf(vTable.PrimaryKey, vColumn) < 0 });
             }
-            vTable.DefaultView.RowFilter = vFilter;
+            ApplyFilter(vFilter);
             DataSource = vTable;
         }
 
-        /// <summary>只显示任一文字栏位含 pText 的记录。</summary>
+        /// <summary>只显示任一文字栏位含 pText 的记录 (重新读取后仍然有效)。</summary>
         public void ApplyFilter(string pText)
         {
+            vFilter = pText;
             if (vTable == null)
             {
                 return;

@@ -207,6 +207,21 @@ namespace Peltelor.Common.UI
 
         public bool Dirty { get; set; }
 
+        /// <summary>以业务服务 pService 新建 (pId 为 null 时) 或打开记录, 并在外壳中显示。</summary>
+        public void ShowRecord(object pService, string pId)
+        {
+            Controller.BusinessService = (IBusinessService)pService;
+            if (pId == null)
+            {
+                Controller.New();
+            }
+            else
+            {
+                Controller.Open(pId);
+            }
+            ShellWindow.ShowWindow(this);
+        }
+
         /// <summary>依类型名称和记录重设标题。</summary>
         public void ResetCaption()
         {
@@ -245,7 +260,6 @@ namespace Peltelor.Common.UI
                 }
             }
             Controls.Add(vBar.Strip);
-            Controller.Created += delegate { LoadSelectList(); };
         }
 
         public override string TypeKey

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Windows.Forms;
-using Peltelor.Common.Business;
 
 namespace Peltelor.Common.UI
 {
@@ -143,18 +142,12 @@ namespace Peltelor.Common.UI
 
         public void Create(object pCustom)
         {
-            DocumentWindow vWindow = CreateDocumentWindow();
-            vWindow.Controller.BusinessService = (IBusinessService)GetBusinessService(pCustom);
-            vWindow.Controller.New();
-            ShellWindow.ShowWindow(vWindow);
+            CreateDocumentWindow().ShowRecord(GetBusinessService(pCustom), null);
         }
 
         public void Open(string pId)
         {
-            DocumentWindow vWindow = CreateDocumentWindow();
-            vWindow.Controller.BusinessService = (IBusinessService)GetBusinessService(null);
-            vWindow.Controller.Open(pId);
-            ShellWindow.ShowWindow(vWindow);
+            CreateDocumentWindow().ShowRecord(GetBusinessService(null), pId);
         }
     }
 
@@ -206,10 +199,7 @@ namespace Peltelor.Common.UI
 
         public void Create(object pCustom)
         {
-            DocumentWindow vWindow = CreateDocumentWindow();
-            vWindow.Controller.BusinessService = (IBusinessService)GetBusinessService(pCustom);
-            vWindow.Controller.New();
-            ShellWindow.ShowWindow(vWindow);
+            CreateDocumentWindow().ShowRecord(GetBusinessService(pCustom), null);
         }
 
         public void Open(string pId)
