@@ -58,7 +58,7 @@ namespace Peltelor.HR.UI
                 vLabel.ForeColor = i < 4 ? System.Drawing.Color.Red : System.Drawing.SystemColors.ControlText;
                 vLabel.Location = new System.Drawing.Point(vLocation.X, vLocation.Y + 3);
                 vLabel.Name = "lb" + vFields[i];
-                vLabel.Text = Peltelor.HR.UI.Properties.Resources.ResourceManager.GetString("Browse_QueryView_TaxApplyData_" + vFields[i]);
+                vLabel.Text = Caption(vFields[i]);
                 Control vEditor = vFields[i] == "IsAuto" ? (Control)new CheckBox() : new PeltelorTextEdit();
                 vEditor.DataBindings.Add(new Binding(vEditor is CheckBox ? "Checked" : "EditValue", this.taxApplyDataBindingSource, vFields[i], true, DataSourceUpdateMode.OnPropertyChanged));
                 vEditor.Location = new System.Drawing.Point(vLocation.X + 110, vLocation.Y);
@@ -75,6 +75,14 @@ namespace Peltelor.HR.UI
             this.Size = new System.Drawing.Size(620, 400);
             this.GeneralTabPage.ResumeLayout(false);
             this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// 欄位的標題。
+        /// </summary>
+        private static string Caption(string pField)
+        {
+            return Peltelor.HR.UI.Properties.Resources.ResourceManager.GetString("Browse_QueryView_TaxApplyData_" + pField);
         }
 
         /// <summary>
@@ -107,8 +115,7 @@ namespace Peltelor.HR.UI
                 Control vEditor = this.vEditors[vFields[i]];
                 if (String.IsNullOrEmpty(vEditor.Text.Trim()))
                 {
-                    string vRowError = String.Format(Peltelor.HR.UI.Properties.Resources.Error_Null,
-                        Peltelor.HR.UI.Properties.Resources.ResourceManager.GetString("Browse_QueryView_TaxApplyData_" + vFields[i]));
+                    string vRowError = String.Format(Peltelor.HR.UI.Properties.Resources.Error_Null, Caption(vFields[i]));
                     vErorr += vRowError + "\n";
                     errorProvider.SetError(vEditor, vRowError);
                 }

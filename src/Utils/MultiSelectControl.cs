@@ -84,18 +84,7 @@ namespace Peltelor.HR.UI.Utils
         /// </summary>
         public string Value
         {
-            get
-            {
-                List<string> vValues = new List<string>();
-                foreach (DataRow vRow in this.Rows)
-                {
-                    if (this.vSelected.Contains(vRow[this.SelectColumn].ToString()))
-                    {
-                        vValues.Add(vRow[this.SelectColumn].ToString());
-                    }
-                }
-                return string.Join(";", vValues.ToArray());
-            }
+            get { return this.JoinSelected(this.SelectColumn, ";"); }
             set
             {
                 this.vSelected = new List<string>(string.IsNullOrEmpty(value) ? new string[0] : value.Split(';'));
@@ -108,22 +97,27 @@ namespace Peltelor.HR.UI.Utils
         /// </summary>
         public string DispalyText
         {
-            get
-            {
-                List<string> vNames = new List<string>();
-                foreach (DataRow vRow in this.Rows)
-                {
-                    if (this.vSelected.Contains(vRow[this.SelectColumn].ToString()))
-                    {
-                        vNames.Add(vRow[this.DisplayColumn].ToString());
-                    }
-                }
-                return string.Join(",", vNames.ToArray());
-            }
+            get { return this.JoinSelected(this.DisplayColumn, ","); }
             set
             {
                 this.txtText.Text = value;
             }
+        }
+
+        /// <summary>
+        /// 勾选资料的 pColumn 值, 以 pSeparator 连接.
+        /// </summary>
+        private string JoinSelected(string pColumn, string pSeparator)
+        {
+            List<string> vValues = new List<string>();
+            foreach (DataRow vRow in this.Rows)
+            {
+                if (this.vSelected.Contains(vRow[this.SelectColumn].ToString()))
+                {
+                    vValues.Add(vRow[pColumn].ToString());
+                }
+            }
+            return string.Join(pSeparator, vValues.ToArray());
         }
 
         private DataRow[] Rows
