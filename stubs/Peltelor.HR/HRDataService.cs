@@ -162,8 +162,8 @@ namespace Peltelor.HR.Services
                 if (!string.IsNullOrEmpty(pTaxOrgNo) && Text(vRow, "TaxOrgNo") != pTaxOrgNo) continue;
                 if ((int)Number(vRow, "Year") != pYear) continue;
                 if (vTWCardKinds.Contains(Text(vRow, "IDCardKind")) != pIsTW) continue;
-                if (vBegin.HasValue && Number(vRow, "BeginYear") * 100 + Number(vRow, "BeginMonth") < vBegin.Value) continue;
-                if (vEnd.HasValue && Number(vRow, "EndYear") * 100 + Number(vRow, "EndMonth") > vEnd.Value) continue;
+                if (vBegin.HasValue && RecordPeriod(vRow, "Begin") < vBegin.Value) continue;
+                if (vEnd.HasValue && RecordPeriod(vRow, "End") > vEnd.Value) continue;
                 vResult.ImportRow(vRow);
             }
 
@@ -184,9 +184,7 @@ namespace Peltelor.HR.Services
                 int vYear = (int)Number(vRow, "Year");
                 vRow["Is183Day"] = Is183Day(Text(vRow, "EmployeeId"), vYear) ? "Y" : "N";
                 // 期间内最后一次发薪日
-                List<DataRow> vSalaries = SalaryRows(Text(vRow, "EmployeeId"),
-                    (int)(Number(vRow, "BeginYear") * 100 + Number(vRow, "BeginMonth")),
-                    (int)(Number(vRow, "EndYear") * 100 + Number(vRow, "EndMonth")), DateTime.MinValue, DateTime.MinValue);
+                List<DataRow> vSalaries = RecordSalaryRows(vRow);
                 DateTime[] vPayDates = vSalaries.Where(r => !r.IsNull("PayDate")).Select(r => (DateTime)r["PayDate"]).ToArray();
                 vRow["PayingDate"] = vPayDates.Length == 0 ? string.Empty : vPayDates.Max().ToString("yyyy-MM-dd", vInvariant);
 
@@ -208,9 +206,7 @@ namespace Peltelor.HR.Services
             foreach (DataRow vRow in vTable.Rows)
             {
                 if ((int)Number(vRow, "Year") != pYear) continue;
-                List<DataRow> vSalaries = SalaryRows(Text(vRow, "EmployeeId"),
-                    (int)(Number(vRow, "BeginYear") * 100 + Number(vRow, "BeginMonth")),
-                    (int)(Number(vRow, "EndYear") * 100 + Number(vRow, "EndMonth")), DateTime.MinValue, DateTime.MinValue);
+                List<DataRow> vSalaries = RecordSalaryRows(vRow);
                 foreach (string vName in vAmountColumns) vRow[vName] = vSalaries.Sum(r => Number(r, vName));
                 decimal vTaxAbleSum = (decimal)vRow["TaxAbleSum"];
                 vRow["TaxRate"] = vTaxAbleSum == 0 ? 0m : Math.Round((decimal)vRow["TaxSum"] / vTaxAbleSum, 2);
@@ -314,6 +310,18 @@ namespace Peltelor.HR.Services
                 vRows.Add(vRow);
             }
             return vRows;
+        }
+
+        /// <summary>申报记录自己期间 (Begin 或 End 年*100+月) 的边界。</summary>
+        private static int RecordPeriod(DataRow pRecord, string pSide)
+        {
+            return (int)(Number(pRecord, pSide + "Year") * 100 + Number(pRecord, pSide + "Month"));
+        }
+
+        /// <summary>申报记录的员工在该记录期间内的薪资结果 (发薪日不限)。</summary>
+        private List<DataRow> RecordSalaryRows(DataRow pRecord)
+        {
+            return SalaryRows(Text(pRecord, "EmployeeId"), RecordPeriod(pRecord, "Begin"), RecordPeriod(pRecord, "End"), DateTime.MinValue, DateTime.MinValue);
         }
 
         /// <summary>pIds 及其下属 (任意层) 公司的 Id。</summary>
