@@ -10,12 +10,19 @@ using Peltelor.Common.UI.Utils;
 using Peltelor.HR.Services;
 using Peltelor.HR.UI;
 
-static class Program
+public static class Program
 {
     [STAThread]
     static void Main(string[] pArgs)
     {
-        HRDataService vServer = new HRDataService(pArgs.Length > 0 ? pArgs[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HRData.xml"));
+        Connect(pArgs.Length > 0 ? pArgs[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HRData.xml"));
+        Application.Run(new ShellWindow());
+    }
+
+    /// <summary>Loads the server stand-in from pDataFile, registers the services and connects the providers.</summary>
+    public static HRDataService Connect(string pDataFile)
+    {
+        HRDataService vServer = new HRDataService(pDataFile);
         Factory.AddService<ITaxApplyDataService>(vServer);
         Factory.AddService<IReadTaxApplyDataService>(vServer);
         Factory.AddService<IEmployeeServiceEx>(vServer);
@@ -29,6 +36,6 @@ static class Program
         vTypes.Register(new TaxApplyDataDocumentProvider());
         vTypes.Register(new ReadTaxApplyDataDocumentProvider());
         vTypes.Register(new TaxApplyDataVirtualDocumentProvider());
-        Application.Run(new ShellWindow());
+        return vServer;
     }
 }

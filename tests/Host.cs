@@ -1,4 +1,4 @@
-// Test helpers: the host's part (as example/Program.cs does it) over tests/TestData.xml,
+// Test helpers: the host's part (example/Program.cs) over tests/TestData.xml,
 // a recording exception service, private calls, and answering modal dialogs from a timer.
 using System;
 using System.Collections.Generic;
@@ -38,19 +38,9 @@ public static class Host
         {
             vForm.Close();
         }
-        Server = new HRDataService(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData.xml"));
-        Factory.AddService<ITaxApplyDataService>(Server);
-        Factory.AddService<IReadTaxApplyDataService>(Server);
-        Factory.AddService<IEmployeeServiceEx>(Server);
-        Factory.AddService<ICorporationService>(Server);
-        Factory.AddService<IReferenceService>(Server);
-        Factory.AddService<ITaxApplyDataVirtualService>(new TaxApplyDataVirtualService(Server));
+        Server = Program.Connect(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData.xml"));
+        Types = (DocumentTypeService)Factory.GetService<IDocumentTypeService>();
         Factory.AddService<IShowExceptionService>(Errors = new RecordingExceptions());
-        Factory.AddService(new TreeNavigationWindowService());
-        Factory.AddService<IDocumentTypeService>(Types = new DocumentTypeService());
-        Types.Register(new TaxApplyDataDocumentProvider());
-        Types.Register(new ReadTaxApplyDataDocumentProvider());
-        Types.Register(new TaxApplyDataVirtualDocumentProvider());
     }
 
     /// <summary>The module's resource text.</summary>
