@@ -807,7 +807,7 @@ namespace Peltelor.HR.UI
 						sv.Append(GetDecimalByNum(decimal.Parse(row["Section"].ToString()), 10));
 						sv.Append(GetSpace(7));
 					}
-					else if (idcode.IndexOf("456789") > 0 && vformat == "VoucherFormat_54" && notetype == "NoteType_F")
+					else if ("456789".IndexOf(idcode) > -1 && vformat == "VoucherFormat_54" && notetype == "NoteType_F")
 					{
 						sv.Append(GetDecimalByNum(decimal.Parse(row["DividendTax"].ToString()), 10));
 						sv.Append(GetDecimalByNum(decimal.Parse(row["TaxCommute"].ToString()), 10));

@@ -132,6 +132,14 @@ public class JobTests
         DataTable vTable = (DataTable)vWindow.degApplyData.DataSource;
         Assert.Equal(1, vWindow.grvApplyData.RowCount);
         Assert.Equal(ExportRules.Line(" ", "0000001234", " ", "115", "陳一　Ａ    ", "Y", "0120"), Host.Call(vWindow, "GetFormatContent", vTable));
+
+        DataRow vRow = vTable.Rows[0];
+        vRow["VoucherFormat"] = "VoucherFormat_54";
+        vRow["NoteType"] = "NoteType_F";
+        vRow["IDCardKind"] = "TaxCardKind_5";
+        vRow["DividendTax"] = 11m;
+        vRow["TaxCommute"] = 22m;
+        Assert.Contains("0000000011" + "0000000022" + new string(' ', 17) + "Y", (string)Host.Call(vWindow, "GetFormatContent", vTable));
     }
 
     [Fact]
