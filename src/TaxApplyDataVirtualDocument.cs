@@ -64,6 +64,7 @@ namespace Peltelor.HR.UI
                 this.taxApplyDataVirtualEditerView1.MenuAdd.Click -= new EventHandler(MenuAdd_Click);
                 this.taxApplyDataVirtualEditerView1.MenuDelete.Click -= new EventHandler(MenuDelete_Click);
             }
+            base.Dispose(disposing);
         }
 
         private void Controller_Saving(object sender, EventArgs e)
@@ -81,9 +82,9 @@ namespace Peltelor.HR.UI
         {
             try
             {
-                // This only removes rows from the grid and does not set Dirty, so a delete by
-                // itself does not mark the document as changed.
+                // Removing rows changes the employee list, so the document is marked changed.
                 this.taxApplyDataVirtualEditerView1.grvEmployees.DeleteSelectedRows();
+                this.Dirty = true;
             }
             catch (Exception ex)
             {
@@ -148,6 +149,7 @@ namespace Peltelor.HR.UI
                         this.Dirty = true;
                     }
                 }
+                frm.Dispose();
             }
             catch (Exception ex)
             {

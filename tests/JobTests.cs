@@ -116,6 +116,15 @@ public class JobTests
         Assert.Equal(new[] { "Z01", "Z02" }, vRows.Select(r => r["Code"]));
         Assert.Equal(new[] { "E1", "E2" }, vRows.Select(r => r["EmployeeId"]));
         Assert.Single(Host.Server.GetList().Select("Code = 'Z03' AND IDCardKind = 'TaxCardKind_5'"));
+
+        Assert.False(vDocument.Dirty);
+        vGrid.ClearSelection();
+        vGrid.Rows[0].Selected = true;
+        vView.MenuDelete.PerformClick();
+        Assert.True(vDocument.Dirty);
+        vDocument.Close();
+        Assert.True(vDocument.IsDisposed);
+        Assert.True(vView.IsDisposed);
     }
 
     [Fact]
