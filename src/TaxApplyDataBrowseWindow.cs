@@ -116,6 +116,7 @@ namespace Peltelor.HR.UI
                     PeltelorTabPage dTabPage = (PeltelorTabPage)this.TabControl.SelectedTab;
                     dTabPage.BrowseGridView.DataBind();
                 }
+                frmCollect.Dispose();
             }
             catch (Exception exp)
             {
