@@ -122,8 +122,7 @@ namespace Peltelor.HR.UI
                 // Any action the base rejected is still reported as handled, including unknown
                 // ones that fall through to default and open nothing.
                 flag = true;
-                string action = pAction;
-                switch (action)
+                switch (pAction)
                 {
                     case "TaxApply":
                         // "TaxApply" comes from the second navigation node and opens the tax
