@@ -585,68 +585,68 @@ namespace Peltelor.HR.UI
             // marker and a single combined message is shown.
             errorProvider.Clear();
 
-            string vErorr = String.Empty;
+            string vError = String.Empty;
             string vRowError = String.Empty;
             if (String.IsNullOrEmpty(this.txtTaxOrgNo.Text))
             {
                 vRowError = String.Format(HR.UI.Properties.Resources.Error_Null, Peltelor.HR.UI.Properties.Resources.Browse_QueryView_TaxApplyData_TaxOrgNo);
-                vErorr += vRowError + "\n";
+                vError += vRowError + "\n";
                 errorProvider.SetError(txtTaxOrgNo, vRowError);
             }
 
             if (String.IsNullOrEmpty(this.txtUnitNo.Text))
             {
                 vRowError = String.Format(HR.UI.Properties.Resources.Error_Null, Peltelor.HR.UI.Properties.Resources.Browse_QueryView_TaxApplyData_UnitNo);
-                vErorr += vRowError + "\n";
+                vError += vRowError + "\n";
                 errorProvider.SetError(txtUnitNo, vRowError);
             }
 
             if (String.IsNullOrEmpty(this.txtCode.Text))
             {
                 vRowError = String.Format(HR.UI.Properties.Resources.Error_Null, Peltelor.HR.UI.Properties.Resources.Browse_QueryView_TaxApplyData_Code);
-                vErorr += vRowError + "\n";
+                vError += vRowError + "\n";
                 errorProvider.SetError(txtCode, vRowError);
             }
 
             if (String.IsNullOrEmpty(this.cmbYear.Text))
             {
                 vRowError = String.Format(HR.UI.Properties.Resources.Error_Null, Peltelor.HR.UI.Properties.Resources.Browse_QueryView_TaxApplyData_Year);
-                vErorr += vRowError + "\n";
+                vError += vRowError + "\n";
                 errorProvider.SetError(cmbYear, vRowError);
             }
             
             if (String.IsNullOrEmpty(this.cmbBeginYear.Text))
             {
                 vRowError = String.Format(HR.UI.Properties.Resources.Error_Null, Peltelor.HR.UI.Properties.Resources.Browse_QueryView_TaxApplyData_BeginYear);
-                vErorr += vRowError + "\n";
+                vError += vRowError + "\n";
                 errorProvider.SetError(cmbBeginYear, vRowError);
             }
             
             if (String.IsNullOrEmpty(this.cmbBeginMonth.Text))
             {
                 vRowError = String.Format(HR.UI.Properties.Resources.Error_Null, Peltelor.HR.UI.Properties.Resources.Browse_QueryView_TaxApplyData_BeginMonth);
-                vErorr += vRowError + "\n";
+                vError += vRowError + "\n";
                 errorProvider.SetError(cmbBeginMonth, vRowError);
             }
             
             if (String.IsNullOrEmpty(this.cmbEndYear.Text))
             {
                 vRowError = String.Format(HR.UI.Properties.Resources.Error_Null, Peltelor.HR.UI.Properties.Resources.Browse_QueryView_TaxApplyData_EndYear);
-                vErorr += vRowError + "\n";
+                vError += vRowError + "\n";
                 errorProvider.SetError(cmbEndYear, vRowError);
             }
             
             if (String.IsNullOrEmpty(this.cmbEndMonth.Text))
             {
                 vRowError = String.Format(HR.UI.Properties.Resources.Error_Null, Peltelor.HR.UI.Properties.Resources.Browse_QueryView_TaxApplyData_EndMonth);
-                vErorr += vRowError + "\n";
+                vError += vRowError + "\n";
                 errorProvider.SetError(cmbEndMonth, vRowError);
             }
 
-            if (!String.IsNullOrEmpty(vErorr))
+            if (!String.IsNullOrEmpty(vError))
             {
                 vResult = false;
-                MessageBox.Show(vErorr, Peltelor.HR.UI.Properties.Resources.MsgBox_Caption);
+                MessageBox.Show(vError, Peltelor.HR.UI.Properties.Resources.MsgBox_Caption);
             }            
             return vResult;
         }
@@ -794,7 +794,7 @@ namespace Peltelor.HR.UI
 
                         // The half-year test compares the hire date with the first day of the end
                         // month, not the last pay date.
-                        vTaxApplyData.IDCardKind = this.GetIDCardKind(vEmployee.CountryId, vEmployee.IDCardKindId, vEmployee.IDCardNo, IsOverHafeYear(vEmployee.Date, vEndDate), vEmployee.TWTaxTypeId);
+                        vTaxApplyData.IDCardKind = this.GetIDCardKind(vEmployee.CountryId, vEmployee.IDCardKindId, vEmployee.IDCardNo, IsOverHalfYear(vEmployee.Date, vEndDate), vEmployee.TWTaxTypeId);
                         //证件类型为 TaxCardKind_6 或 TaxCardKind_8 时不记录证件号
                         if (vTaxApplyData.IDCardKind == "TaxCardKind_6"
                             || vTaxApplyData.IDCardKind == "TaxCardKind_8")
@@ -875,7 +875,7 @@ namespace Peltelor.HR.UI
         /// they never reach the TaxCardKind_5 or TaxCardKind_6 branches. TaxCardKind_8 is the
         /// fallback for everything that matches no earlier branch.
         /// </summary>
-        private string GetIDCardKind(string pCountryId, string pIDCardKind, string pIDCardNo, bool IsOverHalfYear, string pTWTaxTypeId)
+        private string GetIDCardKind(string pCountryId, string pIDCardKind, string pIDCardNo, bool pIsOverHalfYear, string pTWTaxTypeId)
         {
             // "TaxCardKind_0": "台湾、居留签证"; 
             // "TaxCardKind_1": "台湾、COI"; 
@@ -898,7 +898,7 @@ namespace Peltelor.HR.UI
             //若证件类型不是“异常”，且员工证件号长度大于8位，且居留半年以上（ 包括了COI, 和不是COI ）的话，
             //则证件类型代码为“台湾、外国护照”
             else if (pIDCardKind != "IDCardKind_003" && pIDCardNo.Length > 8 
-                && IsOverHalfYear == true && pTWTaxTypeId != "TWTaxType_006")
+                && pIsOverHalfYear == true && pTWTaxTypeId != "TWTaxType_006")
             {
                 vResult = "TaxCardKind_3";
             }
@@ -913,7 +913,7 @@ namespace Peltelor.HR.UI
             else if (pCountryId != "CN"
                     && pIDCardKind != "IDCardKind_003"
                     && pIDCardNo.Length > 8 
-                    && (IsOverHalfYear == false || pTWTaxTypeId != "TWTaxType_006"))
+                    && (pIsOverHalfYear == false || pTWTaxTypeId != "TWTaxType_006"))
             {
                 vResult = "TaxCardKind_7";
             }
@@ -933,7 +933,7 @@ namespace Peltelor.HR.UI
         /// <param name="pDate"></param>
         /// <param name="pEndDate"></param>
         /// <returns></returns>
-        private bool IsOverHafeYear(DateTime pDate, DateTime pEndDate)
+        private bool IsOverHalfYear(DateTime pDate, DateTime pEndDate)
         {
             // When the hire year and end year match, the result is true only when more than 183
             // days lie between them. For example, a hire on 10 Jan with an end of 1 Jul is 172

@@ -60,9 +60,9 @@ public class RuleTests
     [InlineData("2026-01-01", "2026-07-10", true)]
     [InlineData("2025-05-01", "2026-06-01", false)]
     [InlineData("2025-05-01", "2026-07-01", true)]
-    public void IsOverHafeYear_CountsDaysInTheSameYearAndTheEndMonthOtherwise(string pHire, string pEnd, bool pExpected)
+    public void IsOverHalfYear_CountsDaysInTheSameYearAndTheEndMonthOtherwise(string pHire, string pEnd, bool pExpected)
     {
-        Assert.Equal(pExpected, Host.Call(new TaxApplyDataVirtualEditerView(), "IsOverHafeYear", DateTime.Parse(pHire), DateTime.Parse(pEnd)));
+        Assert.Equal(pExpected, Host.Call(new TaxApplyDataVirtualEditerView(), "IsOverHalfYear", DateTime.Parse(pHire), DateTime.Parse(pEnd)));
     }
 
     [Theory]
