@@ -30,7 +30,7 @@ namespace Peltelor.HR.UI
         }
 
         /// <summary>
-        /// 清理所有正在使用の资源。
+        /// 清理所有正在使用的资源。
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -95,7 +95,7 @@ namespace Peltelor.HR.UI
         }
 
         /// <summary>
-        /// 结束当前の数据绑定。
+        /// 结束当前的数据绑定。
         /// </summary>
         public override void EndEdit()
         {

@@ -39,7 +39,7 @@ namespace Peltelor.HR.UI
         private System.Windows.Forms.ErrorProvider errorProvider;
         private System.Windows.Forms.GroupBox grbEmps;
         /// <summary>
-        /// 薪資結算要計算の員工列表。
+        /// 薪資結算要計算的員工列表。
         /// </summary>
         public Common.UI.PeltelorEditGrid degEmployees;
         public DevExpress.XtraGrid.Views.Grid.GridView grvEmployees;
@@ -94,7 +94,7 @@ namespace Peltelor.HR.UI
         
 
         /// <summary>
-        /// 初始化 TaxApplyDataVirtualEditerView 类の新实例。
+        /// 初始化 TaxApplyDataVirtualEditerView 类的新实例。
         ///
         /// 使用这个类型的时候，应该在设计时子类化。
         /// </summary>
@@ -137,9 +137,9 @@ namespace Peltelor.HR.UI
         }
 
         /// <summary>
-        /// 清理所有正在使用の资源。
+        /// 清理所有正在使用的资源。
         /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；otherwise false。</param>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
             if(disposing && (components != null))
@@ -153,7 +153,7 @@ namespace Peltelor.HR.UI
         #region Windows Form Designer generated code
         /// <summary>
         /// 需要设计器支持的方法 - 不要使用代码编辑器修改
-        /// 这个方法の内容。
+        /// 这个方法的内容。
         /// </summary>
         private void InitializeComponent()
         {
@@ -552,7 +552,7 @@ namespace Peltelor.HR.UI
         /// <summary>
         /// 引发 <see cref="E:System.Windows.Forms.Control.DataSourceChanged"></see> 事件。
         /// </summary>
-        /// <param name="e">包含事件数据の <see cref="T:System.EventArgs"></see>。</param>
+        /// <param name="e">包含事件数据的 <see cref="T:System.EventArgs"></see>。</param>
         protected override void OnDataSourceChanged(EventArgs e)
         {
             // The binding source is updated before base handlers run, so they see the new entity
@@ -563,7 +563,7 @@ namespace Peltelor.HR.UI
         }
 
         /// <summary>
-        /// 结束当前の数据绑定。
+        /// 结束当前的数据绑定。
         /// </summary>
         public override void EndEdit()
         {
@@ -575,7 +575,7 @@ namespace Peltelor.HR.UI
         }
 
         /// <summary>
-        /// 检查界面上の数据是否有效。
+        /// 检查界面上的数据是否有效。
         /// </summary>
         /// <returns></returns>
         public bool CheckData()
