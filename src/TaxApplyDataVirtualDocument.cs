@@ -116,10 +116,10 @@ namespace Peltelor.HR.UI
                         bindingList = new BindingList<Employee>();
                     }
 
-                    List<string> aByIds = new List<string>();
+                    List<string> existingIds = new List<string>();
                     foreach (Employee item in bindingList)
                     {
-                        aByIds.Add(item.EmployeeId);
+                        existingIds.Add(item.EmployeeId);
                     }
 
                     List<string> idList = new List<string>();
@@ -127,7 +127,7 @@ namespace Peltelor.HR.UI
                     {
                         // Ids that are already in the grid are skipped, so adding the same
                         // employee twice never creates a duplicate row.
-                        if (!aByIds.Contains(item.ToString()))
+                        if (!existingIds.Contains(item.ToString()))
                         {
                             idList.Add(item.ToString());
                         }
