@@ -707,7 +707,6 @@ namespace Peltelor.HR.UI
                 {
                     string sfile = saveFileDialog.FileName;
                     string strValue = GetFormatContent(dt);
-                    Encoding big5 = Encoding.GetEncoding("big5");
                     using (System.IO.StreamWriter sw = new System.IO.StreamWriter(sfile, false, Encoding.GetEncoding("big5")))
                     {
                         sw.Write(strValue);
@@ -779,7 +778,7 @@ namespace Peltelor.HR.UI
                     sv.Append(GetDecimalByNum(decimal.Parse(row["TaxDeduction"].ToString()), 10));        //可扣抵稅額(TAX-OFSET-AMT)
                     sv.Append(GetDecimalByNum(decimal.Parse(row["DividendNet"].ToString()), 10));            //股利淨額(DIVID-NET)
                     int deductrate = (int)System.Math.Floor(decimal.Parse(row["TaxDeductRate"].ToString()) * 100);//可抵扣稅率百分比：扣稅金額/股利總額
-                    sv.Append(GetDecimalByNum(decimal.Parse(deductrate.ToString()), 4));               //可扣抵稅率(TAX-OFSET-RATE)
+                    sv.Append(GetDecimalByNum(deductrate, 4));               //可扣抵稅率(TAX-OFSET-RATE)
                     sv.Append(GetStringByNum(row["AssignTimes"].ToString(), 1));         //分配次數(DSTB-TIMES)  55用 I
                     DateTime isdate = new DateTime(2000, 1, 1);
                     DateTime.TryParse(row["ExdividendDate"].ToString(), out isdate);
@@ -975,7 +974,7 @@ namespace Peltelor.HR.UI
 			}
 			else
 			{
-				return cname.Substring(0, Convert.ToInt16((pNum / 2)));
+				return cname.Substring(0, pNum / 2);
 			}
 		}
 		private string ToSBC(string input)
@@ -1001,7 +1000,7 @@ namespace Peltelor.HR.UI
 			int num = pString.Length;
 			foreach (char cha in pString.ToCharArray())
 			{
-				if (Convert.ToInt32(cha) > 255)
+				if (cha > 255)
 				{
 					num++;
 				}
