@@ -9,7 +9,7 @@ namespace Peltelor.HR.UI
     /// </summary>
     public class ReadTaxApplyDataDocument : PeltelorDocumentWindow
     {
-        private ReadTaxApplyDataEditerView taxApplyDataEditerView1;
+        private ReadTaxApplyDataEditerView readTaxApplyDataEditerView1;
 
         public override string TypeKey
         {
@@ -42,7 +42,7 @@ namespace Peltelor.HR.UI
         void Controller_Saving(object sender, EventArgs e)
         {
             //调用View中的验证方法
-            taxApplyDataEditerView1.CheckBeforeSave();
+            readTaxApplyDataEditerView1.CheckBeforeSave();
         }
 
         #region Windows Form Designer generated code
@@ -53,22 +53,22 @@ namespace Peltelor.HR.UI
         /// </summary>
         private void InitializeComponent()
         {
-            this.taxApplyDataEditerView1 = new ReadTaxApplyDataEditerView();
+            this.readTaxApplyDataEditerView1 = new ReadTaxApplyDataEditerView();
             this.SuspendLayout();
             //
             // ReadTaxApplyDataEditerView1
-            this.taxApplyDataEditerView1.DataSource = null;
-            this.taxApplyDataEditerView1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.taxApplyDataEditerView1.Name = "ReadTaxApplyDataEditerView1";
-            this.taxApplyDataEditerView1.Readonly = false;
-            this.taxApplyDataEditerView1.TabIndex = 0;
+            this.readTaxApplyDataEditerView1.DataSource = null;
+            this.readTaxApplyDataEditerView1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.readTaxApplyDataEditerView1.Name = "ReadTaxApplyDataEditerView1";
+            this.readTaxApplyDataEditerView1.Readonly = false;
+            this.readTaxApplyDataEditerView1.TabIndex = 0;
 
-            this.Controls.Add(this.taxApplyDataEditerView1);
-            base.EditerView = this.taxApplyDataEditerView1;
+            this.Controls.Add(this.readTaxApplyDataEditerView1);
+            base.EditerView = this.readTaxApplyDataEditerView1;
 
             Name = "ReadTaxApplyDataDocument";
-            base.Controls.SetChildIndex(this.taxApplyDataEditerView1, 0);
-            this.taxApplyDataEditerView1.ResumeLayout(false);
+            base.Controls.SetChildIndex(this.readTaxApplyDataEditerView1, 0);
+            this.readTaxApplyDataEditerView1.ResumeLayout(false);
             Size = new System.Drawing.Size(442, 422);
             ResumeLayout(false);
         }
