@@ -35,7 +35,7 @@ namespace Peltelor.HR.UI
             }
         }
 
-        /// <summary separator="">
+        /// <summary>
         /// TaxApplyData.
         /// </summary>
         public TaxApplyDataDocument()
